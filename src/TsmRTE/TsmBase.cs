@@ -34,4 +34,11 @@ namespace TsmRTE
       return "( " + TotalName() + " )";
     }
   }
+
+  /// <summary>
+  /// A named node of the model only.
+  /// </summary>
+  public class TsmPackage : TsmBase
+  {
+  }
 }

@@ -97,4 +97,11 @@ namespace TsmRTE
       }
     }
   }
+
+  /// <summary>
+  /// The class of a protocol, used as a mock.
+  /// </summary>
+  public class TsmProtocolClass : TsmClass
+  {
+  }
 }

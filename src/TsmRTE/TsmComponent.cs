@@ -126,4 +126,63 @@ namespace TsmRTE
   public class TsmPComponent : TsmComponent
   {
   }
+
+  public class TsmLComponent : TsmComponent
+  {
+  }
+
+  /// <summary>
+  /// The system at the top, which the supervisor runs.
+  /// </summary>
+  public class TsmExecComponent : TsmComponent
+  {
+  }
+
+  /// <summary>
+  /// Its classes, and the passive components inside it, run on its own thread: they are connected
+  /// to that thread's internal queue.
+  /// </summary>
+  public class TsmAComponent : TsmComponent
+  {
+    private TsmThread mThread = null;
+    public TsmThread Thread
+    {
+      get { return mThread; }
+    }
+
+    public override bool IsActive()
+    {
+      return true;
+    }
+
+    public override string ThreadId()
+    {
+      return "," + mThread.Thread.Name;
+    }
+
+    public override void TsmInitialise(object oObject)
+    {
+      mThread = new TsmThread();
+    }
+    public override void TsmConnectAll(object oObject)
+    {
+      base.TsmConnectAll(mThread.IntQueue);
+    }
+    public override void TsmPrepare(object oObject)
+    {
+      mThread.Prepare(TsmName);
+    }
+    public override void TsmRun(object oObject)
+    {
+      mThread.Run();
+    }
+    public override void TsmHalt(object oObject)
+    {
+      mThread.Halt();
+    }
+    public override void TsmCease(object oObject)
+    {
+      mThread.Cease();
+    }
+  }
 }

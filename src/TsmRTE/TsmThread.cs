@@ -123,12 +123,6 @@ namespace TsmRTE {
   {
   }
 
-  public enum TsmThreadType
-  {
-    THREAD,
-    CB
-  }
-
   [Synchronization()]
   public class TsmThread
   {
