@@ -259,9 +259,6 @@ namespace TsmRTE {
     // the call does not return immediately.
     public void RendezVousWait()
     {
-      // Saves the waiting caller's thread so RendezVousNotify can update that thread's state in
-      // the supervisor before releasing it.
-      mRendezVousThread = Thread.CurrentThread;
       mRendezVousSem.WaitOne();
     }
 
@@ -297,6 +294,9 @@ namespace TsmRTE {
     {
       ExclusiveLock();
       oEnvelope.Trigger.RvState = TsmRvState.WAIT;
+      // Saves the waiting caller's thread so RendezVousNotify can update that thread's state in
+      // the supervisor before releasing it; the handler may do so as soon as the envelope is queued.
+      mRendezVousThread = Thread.CurrentThread;
       mExternalQueue.Put(oEnvelope);
       TsmSupervisor.SetState(TsmThreadState.WAITING_RV);
       RendezVousWait();
