@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
+using System.Linq;
 
 namespace TsmRTE
 {
@@ -194,10 +194,7 @@ namespace TsmRTE
 
     public string TsmSnap()
     {
-      StringBuilder sb = new StringBuilder();
-      foreach (TsmRegion oRegion in mRegions)
-        sb.Append(oRegion.mCurrentState.TsmName + ",");
-      return sb.ToString();
+      return string.Join(",", mRegions.Select(oRegion => oRegion.mCurrentState.TsmName));
     }
 
     public override void TsmCheckVisit()

@@ -84,7 +84,7 @@ namespace TsmRTE
       List<TsmScenario> oTodo = new List<TsmScenario>();
       lock (mLock)
         mbExploring = true;
-      mbAbandon = false;
+      Restart();
       mScenario = new TsmScenario();
       WaitQuiet();
       while (true)
@@ -141,15 +141,20 @@ namespace TsmRTE
         oClass.TsmReset2();
       foreach (TsmThreadData oData in mThreads)
         oData.Thread.TsmReset2();
-      mbAbandon = false;
-      TsmRecorder.NrRecords = 0;
-      TsmRecorder.NrCalls = 0;
+      Restart();
 
       mbReplaying = true;
       foreach (TsmScenItem oItem in mScenario.Items)
         if (TsmScenItemKind.QO != oItem.Kind)
           Perform(oItem);
       mbReplaying = false;
+    }
+
+    private static void Restart()
+    {
+      mbAbandon = false;
+      TsmRecorder.NrRecords = 0;
+      TsmRecorder.NrCalls = 0;
     }
 
     // The threads blocked in a rendezvous are interrupted; the Worker catches that and waits for
