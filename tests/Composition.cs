@@ -26,6 +26,11 @@ namespace Tism.Tests
 
     public Composition Wire(TsmComponent oClient, string sRequired, TsmComponent oServer, string sProvided)
     {
+      return Assemble(oClient, sRequired, oServer, sProvided).Assemble(oServer, sProvided, oClient, sRequired);
+    }
+
+    public Composition Assemble(TsmComponent oClient, string sRequired, TsmComponent oServer, string sProvided)
+    {
       mWires.Add(Tuple.Create(oClient, sRequired, oServer, sProvided));
       return this;
     }
@@ -33,10 +38,7 @@ namespace Tism.Tests
     public override void TsmConnect(object oObject)
     {
       foreach (Tuple<TsmComponent, string, TsmComponent, string> oWire in mWires)
-      {
         DoAssembly(oWire.Item1, oWire.Item2, oWire.Item3, oWire.Item4);
-        DoAssembly(oWire.Item3, oWire.Item4, oWire.Item1, oWire.Item2);
-      }
     }
 
     public static string Console(Action oRun)

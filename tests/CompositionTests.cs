@@ -49,7 +49,6 @@ namespace Tism.Tests
       Assert.Equal(
         "CbStarted\n" +
         "Scenario 0 (parent -1) ends in End\n" +
-        "\n" +
         "Never visited:\n" +
         "Max queue sizes (external, internal, thread):\n" +
         "  0    0  Tism1_CB\n" +

@@ -118,10 +118,10 @@ namespace TsmRTE
     public virtual void TsmCheckVisit()
     {
       if (!bVisit)
-        Tsm.Log("Not visited: " + FullName());
+        Tsm.Log("  " + FullName());
       for (int i = 0; i < mNrTransitions; i++)
         if (!mTransitions[i].bVisit)
-          Tsm.Log("Not visited: " + mTransitions[i].mName);
+          Tsm.Log("  " + mTransitions[i].mName);
     }
   }
 
@@ -139,14 +139,6 @@ namespace TsmRTE
     public int mNrStates = 0;
     public TsmState mCurrentState = null;
     public bool mbFinal = false;
-
-    public override TsmProspect GetProspect(int PortId, int Command)
-    {
-      for (int i = 0; i < mNrStates; i++)
-        if (TsmProspect.NOK != mStates[i].GetProspect(PortId, Command))
-          return TsmProspect.OK;
-      return TsmProspect.NOK;
-    }
 
     public override void TsmCheckVisit()
     {

@@ -90,8 +90,8 @@ namespace TsmRTE
       while (true)
       {
         string sEnd = Continue(oTodo);
-        Tsm.Log("Scenario " + mScenario.Id + " (parent " + mScenario.ParentId + ") ends in " + sEnd);
-        Tsm.Log(mScenario.ToString().TrimEnd());
+        Tsm.Log(("Scenario " + mScenario.Id + " (parent " + mScenario.ParentId + ") ends in " + sEnd +
+          Environment.NewLine + mScenario).TrimEnd());
         if (0 == oTodo.Count)
           break;
         mScenario = oTodo[0];
