@@ -32,13 +32,12 @@ namespace Tism.Tests
     }
 
     [Fact]
-    public void CallerLeftInTheRendezVousEndsInDeadlock()
+    public void HandlerThatFailsReleasesItsCallerOnlyWhenItHadAnswered()
     {
       Com_0138_0017 oUser = new Com_0138_0017(null, "ThrUser5");
       Com_0003_0017 oCtlr = new Com_0003_0017(null, "ThrCtlr5");
       Com_0035_0048 oDriver = new Com_0035_0048(null, "ThrDriver5");
-      // The driver's callback port stays unwired, so its Begin fails after Ready and before the
-      // controller is released.
+      // The driver's callback port stays unwired, so its Begin fails after Ready.
       Composition oSystem = new Composition(oUser, oDriver, oCtlr)
         .Wire(oUser, "d_rp_User", oCtlr, "d_pp_User")
         .Assemble(oCtlr, "d_rp_Driver", oDriver, "d_pp_Driver");
@@ -47,10 +46,26 @@ namespace Tism.Tests
 
       Assert.StartsWith(
         "Exception @Q: NullReferenceException: Object reference not set to an instance of an object\n" +
-        "Scenario 0 (parent -1) ends in Deadlock\n" +
+        "Scenario 0 (parent -1) ends in End\n" +
         "  0 NATIVE  -70 ( ThrUser5 > InsCtlrClient )\n" +
         "  1 MSG Tism3_ThrCtlr5\n" +
         "  2 MSG Tism2_ThrDriver5\n" +
+        "  3 RV2 Tism3_ThrCtlr5\n" +
+        "  4 CB_RV2\n" +
+        "Never visited:\n", sOut);
+
+      oUser = new Com_0138_0017(null, "ThrUser5");
+      oCtlr = new Com_0003_0017(null, "ThrCtlr5");
+      // Without a driver the controller's Start fails before Ready: its caller is left waiting.
+      oSystem = new Composition(oUser, oCtlr).Wire(oUser, "d_rp_User", oCtlr, "d_pp_User");
+
+      sOut = oSystem.Run();
+
+      Assert.StartsWith(
+        "Exception @Q: NullReferenceException: Object reference not set to an instance of an object\n" +
+        "Scenario 0 (parent -1) ends in Deadlock\n" +
+        "  0 NATIVE  -70 ( ThrUser5 > InsCtlrClient )\n" +
+        "  1 MSG Tism2_ThrCtlr5\n" +
         "Never visited:\n", sOut);
     }
 

@@ -82,15 +82,21 @@ namespace TsmRTE {
     }
 
     /// <summary>
-    /// When the supervisor reports an overflow for the current count, the envelope is dropped
-    /// silently. The high-water mark counts only accepted items.
+    /// When the supervisor reports an overflow for the current count, the envelope is dropped and
+    /// false returned. The high-water mark counts only accepted items.
     /// </summary>
-    public void Put(TsmEnvelope oEnvelope)
+    public bool Put(TsmEnvelope oEnvelope)
     {
-      if (!TsmSupervisor.QueueOverflow(Count))
+      // [Synchronization] guards no Queue<T>: the caller's thread puts while the worker dequeues.
+      lock (this)
       {
-        Enqueue(oEnvelope);
-        mMaxQueueSize = System.Math.Max(mMaxQueueSize, Count);
+        bool bPut = !TsmSupervisor.QueueOverflow(Count);
+        if (bPut)
+        {
+          Enqueue(oEnvelope);
+          mMaxQueueSize = System.Math.Max(mMaxQueueSize, Count);
+        }
+        return bPut;
       }
     }
     /// <summary>
@@ -99,10 +105,13 @@ namespace TsmRTE {
     /// </summary>
     public new TsmEnvelope Dequeue()
     {
-      if (0 == Count)
-        return null;
-      else
-        return base.Dequeue();
+      lock (this)
+      {
+        if (0 == Count)
+          return null;
+        else
+          return base.Dequeue();
+      }
     }
     public string Snap()
     {
@@ -288,7 +297,7 @@ namespace TsmRTE {
 
     /// <summary>
     /// The order matters. The envelope is marked WAIT before it is queued so the worker sees it as
-    /// a rendezvous, and the caller blocks until a handler sets READY and Handle releases it.
+    /// a rendezvous, and the caller blocks until a handler sets READY and the worker releases it.
     /// </summary>
     public void SyncCall(TsmEnvelope oEnvelope)
     {
@@ -297,10 +306,13 @@ namespace TsmRTE {
       // Saves the waiting caller's thread so RendezVousNotify can update that thread's state in
       // the supervisor before releasing it; the handler may do so as soon as the envelope is queued.
       mRendezVousThread = Thread.CurrentThread;
-      mExternalQueue.Put(oEnvelope);
-      TsmSupervisor.SetState(TsmThreadState.WAITING_RV);
-      RendezVousWait();
-      TsmSupervisor.SetState(TsmThreadState.WAITING_RV2);
+      // A dropped envelope reaches no handler, so no rendezvous will come.
+      if (mExternalQueue.Put(oEnvelope))
+      {
+        TsmSupervisor.SetState(TsmThreadState.WAITING_RV);
+        RendezVousWait();
+        TsmSupervisor.SetState(TsmThreadState.WAITING_RV2);
+      }
       ExclusiveUnlock();
     }
 
@@ -322,6 +334,16 @@ namespace TsmRTE {
       // After a priority wait the next thread will continue
       // again at the prioritry wait, but now with a signal
       // from an interrupted function that has completed its work.
+    }
+
+    // A handler that failed after READY has answered its synchronous caller all the same; nothing
+    // else would release it.
+    protected TsmRvState HandleFailed(TsmEnvelope oEnvelope, TsmRvState RvState)
+    {
+      if (oEnvelope.Trigger.RvState != TsmRvState.READY)
+        return RvState;
+      RendezVousNotify();
+      return TsmRvState.IDLE;
     }
 
     /// <summary>
@@ -366,6 +388,7 @@ namespace TsmRTE {
           catch (Exception e)
           {
             Tsm.ShowException("@S", e);
+            RvState = oThread.HandleFailed(oEnvelope, RvState);
           }
         }
         else
@@ -402,6 +425,7 @@ namespace TsmRTE {
             catch (Exception e)
             {
               Tsm.ShowException("@Q", e);
+              RvState = oThread.HandleFailed(oEnvelope, RvState);
             }
           }
         } 
