@@ -52,13 +52,13 @@ namespace Tism.Tests
 
       Assert.Equal(new string[] {
         "Comp,( Xmi )",
-        "Comp,( ThreadedExecEnv5 )",
-        "Comp,( ThreadedExecEnv5 > ThrUser5 )",
-        "Class,1,( ThreadedExecEnv5 > ThrUser5 > InsCtlrClient )",
-        "Comp,( ThreadedExecEnv5 > ThrDriver5 ),Tism2_ThrDriver5",
-        "Class,2,( ThreadedExecEnv5 > ThrDriver5 > MyDriverClass )",
-        "Comp,( ThreadedExecEnv5 > ThrCtlr5 ),Tism3_ThrCtlr5",
-        "Class,3,( ThreadedExecEnv5 > ThrCtlr5 > MyCtlrClass )" }, File.ReadAllLines("Tism.seq").Take(8));
+        "Comp,( Xmi > ThreadedExecEnv5 )",
+        "Comp,( Xmi > ThreadedExecEnv5 > ThrUser5 )",
+        "Class,1,( Xmi > ThreadedExecEnv5 > ThrUser5 > InsCtlrClient )",
+        "Comp,( Xmi > ThreadedExecEnv5 > ThrDriver5 ),Tism2_ThrDriver5",
+        "Class,2,( Xmi > ThreadedExecEnv5 > ThrDriver5 > MyDriverClass )",
+        "Comp,( Xmi > ThreadedExecEnv5 > ThrCtlr5 ),Tism3_ThrCtlr5",
+        "Class,3,( Xmi > ThreadedExecEnv5 > ThrCtlr5 > MyCtlrClass )" }, File.ReadAllLines("Tism.seq").Take(8));
     }
   }
 }

@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using Foreign;
 using TsmRTE;
 using Xunit;
@@ -53,6 +55,8 @@ namespace Tism.Tests
         "Max queue sizes (external, internal, thread):\n" +
         "  0    0  Tism1_CB\n" +
         "  1    0  Tism2_ThrCtlrComp\n", sOut);
+      Assert.Equal(new string[] { "Comp,( DriverForeign )", "Comp,( UserForeign )" },
+        File.ReadAllLines("Tism.seq").Skip(3).Take(2));
     }
   }
 }

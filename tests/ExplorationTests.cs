@@ -13,14 +13,14 @@ namespace Tism.Tests
 
       Assert.StartsWith(
         "Scenario 0 (parent -1) ends in Abandon\n" +
-        "  0 NATIVE  -70 ( ThreadedExecEnv5 > ThrUser5 > InsCtlrClient )\n" +
+        "  0 NATIVE  -70 ( Xmi > ThreadedExecEnv5 > ThrUser5 > InsCtlrClient )\n" +
         "  1 MSG Tism3_ThrCtlr5\n" +
         "  2 MSG Tism2_ThrDriver5\n" +
         "  3 RV2 Tism3_ThrCtlr5\n" +
         "  4 CB_RV2\n" +
         "  5 MSG Tism3_ThrCtlr5\n" +
         "Scenario 1 (parent 0) ends in Abandon\n" +
-        "  0 NATIVE  -70 ( ThreadedExecEnv5 > ThrUser5 > InsCtlrClient )\n" +
+        "  0 NATIVE  -70 ( Xmi > ThreadedExecEnv5 > ThrUser5 > InsCtlrClient )\n" +
         "  1 MSG Tism3_ThrCtlr5\n" +
         "  2 MSG Tism2_ThrDriver5\n" +
         "  3 RV2 Tism3_ThrCtlr5\n" +

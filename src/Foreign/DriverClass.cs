@@ -32,6 +32,8 @@ namespace Foreign
 
     public DriverClass(TsmBase oParent, string sInstanceName)
     {
+      TsmName = sInstanceName;
+      TsmParent = oParent;
       TsmPI__Port = new MyTsmIPort_IDriverServer(this);
     }
 

@@ -8,6 +8,8 @@ namespace Foreign
 
     public DriverForeign(TsmBase oParent, string sInstanceName)
     {
+      TsmName = sInstanceName;
+      TsmParent = oParent;
       m_DriverClass = new DriverClass(this, "DriverClass");
     }
 

@@ -58,9 +58,7 @@ namespace Foreign {
 				// Components
 				mNrComponents = 1;
 				mComponents = new TsmRTE.TsmComponent[1];
-				// The environment is created with a null parent, although this system passes
-				// itself as parent nowhere; its only link to the system is the mComponents slot.
-				ThreadedExecEnv5 = new Com_0105_0138(null, "ThreadedExecEnv5");
+				ThreadedExecEnv5 = new Com_0105_0138(this, "ThreadedExecEnv5");
 				mComponents[0] = ThreadedExecEnv5;
 			}         
     } // End of Xmi ( System )

@@ -38,6 +38,8 @@ namespace Foreign
 
     public UserClass(TsmBase oParent, string sInstanceName)
     {
+      TsmName = sInstanceName;
+      TsmParent = oParent;
       TsmPI__Port = new MyTsmIPort_ICbCtlrServer(this);
     }
 

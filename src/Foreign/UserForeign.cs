@@ -8,6 +8,8 @@ namespace Foreign
 
     public UserForeign(TsmBase oParent, string sInstanceName)
     {
+      TsmName = sInstanceName;
+      TsmParent = oParent;
       m_UserClass = new UserClass(this, "UserClass");
     }
 
