@@ -76,8 +76,7 @@ public class Cla_0061_0072 : TsmProtocolClass
   {
     // Valid only while the current trigger is Start, which holds on transition 80.
     TsmTrigger_ICtlrServer___Start oCurrentTrigger = (TsmTrigger_ICtlrServer___Start)oHandler.Trigger;
-    var _ = ((Cla_0061_0072)oHandler.Owner).Function_1016( oCurrentTrigger.bStart );
-    oCurrentTrigger._RetVal = _;
+    oCurrentTrigger._RetVal = ((Cla_0061_0072)oHandler.Owner).Function_1016( oCurrentTrigger.bStart );
   }
   public override void TsmInitialise( object oObject)
   {

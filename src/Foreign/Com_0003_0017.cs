@@ -88,12 +88,12 @@ namespace Foreign {
     public override void TsmConnect ( object oObject ) {
       // Copies the id and target from the class's ports; this needs the class's TsmInitialise
       // (ids) and TsmConnect (targets) to have run already, or the values copied are stale.
-      TsmInterfacePort oPortId = MyCtlrClass.GetProvidedInterface ( "pp_User" );
-      TsmPI__d_pp_User.PortId = oPortId.PortId;
-      TsmMr__d_pp_User.Target = oPortId.Messager.Target;
-      oPortId = MyCtlrClass.GetProvidedInterface ( "rp_Driver" );
-      TsmPI__d_rp_Driver.PortId = oPortId.PortId;
-      TsmMr__d_rp_Driver.Target = oPortId.Messager.Target;
+      TsmInterfacePort oProvidedInterface = MyCtlrClass.GetProvidedInterface ( "pp_User" );
+      TsmPI__d_pp_User.PortId = oProvidedInterface.PortId;
+      TsmMr__d_pp_User.Target = oProvidedInterface.Messager.Target;
+      oProvidedInterface = MyCtlrClass.GetProvidedInterface ( "rp_Driver" );
+      TsmPI__d_rp_Driver.PortId = oProvidedInterface.PortId;
+      TsmMr__d_rp_Driver.Target = oProvidedInterface.Messager.Target;
     }
 
   } // Com_0003_0017

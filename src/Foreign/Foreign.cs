@@ -243,7 +243,7 @@ namespace Foreign {
 	public Fsm_0038_0040(TsmBase oParent) {
 		TsmName = "DriverClassFsm"; TsmParent = oParent;
 		oReg_0040_0041 = new Reg_0040_0041(this);
-		mRegions.Add((TsmRegion) oReg_0040_0041);
+		mRegions.Add(oReg_0040_0041);
 		mNrTransitions = 0;
 	}
 	override public void AtEntry(TsmHandler oHandler){
@@ -562,7 +562,7 @@ namespace Foreign {
 	public Fsm_0050_0052(TsmBase oParent) {
 		TsmName = "DriverClassFsm"; TsmParent = oParent;
 		oReg_0052_0053 = new Reg_0052_0053(this);
-		mRegions.Add((TsmRegion) oReg_0052_0053);
+		mRegions.Add(oReg_0052_0053);
 		mNrTransitions = 0;
 	}
 	override public void AtEntry(TsmHandler oHandler){

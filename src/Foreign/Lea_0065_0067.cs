@@ -47,11 +47,11 @@ public class Lea_0065_0067 : TsmLeaf
   public override void AtEntry( TsmHandler oHandler)
   {
     bVisit = true;
-    TsmSupervisor.NativeEntry( ((TsmClass) oHandler.Owner), aNatives );
+    TsmSupervisor.NativeEntry( oHandler.Owner, aNatives );
   }
   public override void AtExit( TsmHandler oHandler)
   {
-    TsmSupervisor.NativeExit( ((TsmClass) oHandler.Owner), aNatives );
+    TsmSupervisor.NativeExit( oHandler.Owner, aNatives );
   }
   /// <summary>
   /// Only the native trigger on port -1 with command 70 is accepted here; every other pair yields

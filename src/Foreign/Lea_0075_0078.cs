@@ -39,11 +39,11 @@ public class Lea_0075_0078 : TsmLeaf
   public override void AtEntry( TsmHandler oHandler)
   {
     bVisit = true;
-    TsmSupervisor.NativeEntry( ((TsmClass) oHandler.Owner), aNatives );
+    TsmSupervisor.NativeEntry( oHandler.Owner, aNatives );
   }
   public override void AtExit( TsmHandler oHandler)
   {
-    TsmSupervisor.NativeExit( ((TsmClass) oHandler.Owner), aNatives );
+    TsmSupervisor.NativeExit( oHandler.Owner, aNatives );
   }
   public override TsmProspect GetProspect( int PortId, int Command)
   {

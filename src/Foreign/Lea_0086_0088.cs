@@ -46,11 +46,11 @@ public class Lea_0086_0088 : TsmLeaf
   public override void AtEntry( TsmHandler oHandler)
   {
     bVisit = true;
-    TsmSupervisor.NativeEntry( ((TsmClass) oHandler.Owner), aNatives );
+    TsmSupervisor.NativeEntry( oHandler.Owner, aNatives );
   }
   public override void AtExit( TsmHandler oHandler)
   {
-    TsmSupervisor.NativeExit( ((TsmClass) oHandler.Owner), aNatives );
+    TsmSupervisor.NativeExit( oHandler.Owner, aNatives );
   }
   /// <summary>
   /// Only native port -1 with command 91 gives OK here.
