@@ -18,10 +18,9 @@ namespace Foreign {
 			ThrUser5 = new Com_0138_0017(this, "ThrUser5");
 			ThrDriver5 = new Com_0035_0048(this, "ThrDriver5");
 			ThrCtlr5 = new Com_0003_0017(this, "ThrCtlr5");
-			// mNrComponents must equal the array length and the three entries filled below; the
-			// count is set by hand, not derived from the array.
+			// mNrComponents must equal the three entries filled below.
 			mNrComponents = 3;
-			mComponents = new TsmRTE.TsmComponent[3];
+			mComponents = new TsmRTE.TsmComponent[mNrComponents];
 			mComponents[0] = ThrUser5;
 			mComponents[1] = ThrDriver5;
 			mComponents[2] = ThrCtlr5;
@@ -57,7 +56,7 @@ namespace Foreign {
 				TsmParent = oParent;
 				// Components
 				mNrComponents = 1;
-				mComponents = new TsmRTE.TsmComponent[1];
+				mComponents = new TsmRTE.TsmComponent[mNrComponents];
 				ThreadedExecEnv5 = new Com_0105_0138(this, "ThreadedExecEnv5");
 				mComponents[0] = ThreadedExecEnv5;
 			}         
@@ -80,7 +79,7 @@ namespace Foreign {
             InsCtlrClient.IsMock = true;
 			// mNrClasses must stay equal to the number of entries in mClasses.
 			mNrClasses = 1;
-			mClasses = new TsmRTE.TsmClass[1];
+			mClasses = new TsmRTE.TsmClass[mNrClasses];
 			mClasses[0] = InsCtlrClient;
 		} // End of ctor
 
@@ -137,7 +136,7 @@ namespace Foreign {
 			InsCtlrClient = new Cla_0061_0062(this, "InsCtlrClient");
             InsCtlrClient.IsMock = true;
 			mNrClasses = 1;
-			mClasses = new TsmRTE.TsmClass[1];
+			mClasses = new TsmRTE.TsmClass[mNrClasses];
 			mClasses[0] = InsCtlrClient;
 		} // End of ctor
 
@@ -181,7 +180,7 @@ namespace Foreign {
 			InsCtlrClient = new Cla_0061_0062(this, "InsCtlrClient");
             InsCtlrClient.IsMock = true;
 			mNrClasses = 1;
-			mClasses = new TsmRTE.TsmClass[1];
+			mClasses = new TsmRTE.TsmClass[mNrClasses];
 			mClasses[0] = InsCtlrClient;
 		} // End of ctor
 
@@ -225,7 +224,7 @@ namespace Foreign {
 			InsCtlrClient = new Cla_0061_0062(this, "InsCtlrClient");
             InsCtlrClient.IsMock = true;
 			mNrClasses = 1;
-			mClasses = new TsmRTE.TsmClass[1];
+			mClasses = new TsmRTE.TsmClass[mNrClasses];
 			mClasses[0] = InsCtlrClient;
 		} // End of ctor
 

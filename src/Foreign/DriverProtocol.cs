@@ -6,7 +6,7 @@ namespace Foreign {
     TsmName="Beginning";
     TsmParent=oParent;
     mNrTransitions=1;
-    mTransitions=new TsmRTE.TsmTransition[1];
+    mTransitions=new TsmRTE.TsmTransition[mNrTransitions];
     mTransitions[0]=new TsmRTE.TsmTransition(92,
       "( DriverClientPsm >> Beginning ) => ( DriverClientPsm >> Idle ) : CbBegin");
   }
@@ -301,7 +301,7 @@ public override void ExecuteTrigger(TsmRTE.TsmTrigger oTrigger) {
     TsmName="InitialState";
     TsmParent=oParent;
     mNrTransitions=1;
-    mTransitions=new TsmRTE.TsmTransition[1];
+    mTransitions=new TsmRTE.TsmTransition[mNrTransitions];
     mTransitions[0]=new TsmRTE.TsmTransition(100,
       "( DriverServerPsm >> InitialState ) => ( DriverServerPsm >> Idle )");
   }
@@ -336,7 +336,7 @@ public override void ExecuteTrigger(TsmRTE.TsmTrigger oTrigger) {
     TsmName="Idle";
     TsmParent=oParent;
     mNrTransitions=1;
-    mTransitions=new TsmRTE.TsmTransition[1];
+    mTransitions=new TsmRTE.TsmTransition[mNrTransitions];
     mTransitions[0]=new TsmRTE.TsmTransition(101,
       "( DriverServerPsm >> Idle ) => ( DriverServerPsm >> Beginning ) : Begin");
   }
@@ -435,7 +435,7 @@ public override void ExecuteTrigger(TsmRTE.TsmHandler oHandler) {
     TsmName="Beginning";
     TsmParent=oParent;
     mNrTransitions=2;
-    mTransitions=new TsmRTE.TsmTransition[2];
+    mTransitions=new TsmRTE.TsmTransition[mNrTransitions];
     mTransitions[0]=new TsmRTE.TsmTransition(102,
       "( DriverServerPsm >> Beginning ) => ( DriverServerPsm >> Idle )");
     mTransitions[1]=new TsmRTE.TsmTransition(103,

@@ -31,7 +31,7 @@ namespace Foreign {
 	public Ini_0041_0042(TsmBase oParent) {
 		TsmName = "InitialState"; TsmParent = oParent;
 		mNrTransitions = 1;
-		mTransitions = new TsmTransition[1];
+		mTransitions = new TsmTransition[mNrTransitions];
 		mTransitions[0] = new TsmTransition( 45, "( DriverClassFsm >> InitialState ) => ( DriverClassFsm >> Idle )" );
 	}
 	override public void Initial(TsmHandler oHandler){
@@ -58,7 +58,7 @@ namespace Foreign {
 	public Lea_0041_0043(TsmBase oParent) {
 		TsmName = "Idle"; TsmParent = oParent;
 		mNrTransitions = 1;
-		mTransitions = new TsmTransition[1];
+		mTransitions = new TsmTransition[mNrTransitions];
 		mTransitions[0] = new TsmTransition( 46, "( DriverClassFsm >> Idle ) => ( DriverClassFsm >> Beginning ) : pp_Driver->Begin" );
 	}
 	public void Tra_0041_0045(TsmHandler oHandler) {
@@ -141,7 +141,7 @@ namespace Foreign {
 	public Lea_0041_0044(TsmBase oParent) {
 		TsmName = "Beginning"; TsmParent = oParent;
 		mNrTransitions = 1;
-		mTransitions = new TsmTransition[1];
+		mTransitions = new TsmTransition[mNrTransitions];
 		mTransitions[0] = new TsmTransition( 47, "( DriverClassFsm >> Beginning ) => ( DriverClassFsm >> Idle )" );
 	}
 	override public void Initial(TsmHandler oHandler){
@@ -331,7 +331,7 @@ namespace Foreign {
 		// through to its pp_Driver.
 		MyDriverClass = new Cla_0036_0038(this, "MyDriverClass");
 		mNrClasses = 1;
-		mClasses = new TsmClass[1];
+		mClasses = new TsmClass[mNrClasses];
 		mClasses[0] = MyDriverClass;
 	}
 	override public TsmInterfacePort GetProvidedInterface(string sPortName) {
@@ -356,7 +356,7 @@ namespace Foreign {
 	public Ini_0053_0054(TsmBase oParent) {
 		TsmName = "InitialState"; TsmParent = oParent;
 		mNrTransitions = 1;
-		mTransitions = new TsmTransition[1];
+		mTransitions = new TsmTransition[mNrTransitions];
 		mTransitions[0] = new TsmTransition( 57, "( DriverClassFsm >> InitialState ) => ( DriverClassFsm >> Idle )" );
 	}
 	override public void Initial(TsmHandler oHandler){
@@ -383,7 +383,7 @@ namespace Foreign {
 	public Lea_0053_0055(TsmBase oParent) {
 		TsmName = "Idle"; TsmParent = oParent;
 		mNrTransitions = 1;
-		mTransitions = new TsmTransition[1];
+		mTransitions = new TsmTransition[mNrTransitions];
 		mTransitions[0] = new TsmTransition( 58, "( DriverClassFsm >> Idle ) => ( DriverClassFsm >> Beginning ) : pp_Driver->Begin" );
 	}
 	public void Tra_0053_0057(TsmHandler oHandler) {
@@ -461,7 +461,7 @@ namespace Foreign {
 	public Lea_0053_0056(TsmBase oParent) {
 		TsmName = "Beginning"; TsmParent = oParent;
 		mNrTransitions = 1;
-		mTransitions = new TsmTransition[1];
+		mTransitions = new TsmTransition[mNrTransitions];
 		mTransitions[0] = new TsmTransition( 59, "( DriverClassFsm >> Beginning ) => ( DriverClassFsm >> Idle )" );
 	}
 	override public void Initial(TsmHandler oHandler){
@@ -640,7 +640,7 @@ namespace Foreign {
 		TsmName = sInstanceName; TsmParent = oParent;
 		MyDriverClass = new Cla_0048_0050(this, "MyDriverClass");
 		mNrClasses = 1;
-		mClasses = new TsmClass[1];
+		mClasses = new TsmClass[mNrClasses];
 		mClasses[0] = MyDriverClass;
 		TsmPI__d_pp_Driver = new TsmIPort_IDriverServer(this);
 		TsmMr__d_pp_Driver = new TsmASPort();
@@ -733,7 +733,7 @@ namespace Foreign {
 	public Ini_0065_0066(TsmBase oParent) {
 		TsmName = "InitialState"; TsmParent = oParent;
 		mNrTransitions = 1;
-		mTransitions = new TsmTransition[1];
+		mTransitions = new TsmTransition[mNrTransitions];
 		mTransitions[0] = new TsmTransition( 69, "( CtlrClientPsm >> InitialState ) => ( CtlrClientPsm >> Idle )" );
 	}
 	override public void Initial(TsmHandler oHandler){

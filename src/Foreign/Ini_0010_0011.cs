@@ -20,7 +20,7 @@ namespace Foreign {
       TsmParent = oParent;
 
       mNrTransitions = 1;
-      mTransitions = new TsmTransition [ 1 ];
+      mTransitions = new TsmTransition [ mNrTransitions ];
       // Index 14 must match the case in ExecuteTransition here, in Idle and in Reg_0009_0010, or
       // the handler throws "Unknown Index".
       mTransitions [ 0 ] = new TsmTransition ( 14, "( CtlrClassFsm >> InitialState ) => ( CtlrClassFsm >> Idle )" );
@@ -91,7 +91,7 @@ namespace Foreign {
       TsmParent = oParent;
 
       mNrTransitions = 1;
-      mTransitions = new TsmTransition [ 1 ];
+      mTransitions = new TsmTransition [ mNrTransitions ];
       mTransitions [ 0 ] = new TsmTransition ( 15, "( CtlrClassFsm >> Idle ) => ( CtlrClassFsm >> Starting ) : pp_User->Start" );
     }
 
@@ -246,7 +246,7 @@ namespace Foreign {
       TsmParent = oParent;
 
       mNrTransitions = 1;
-      mTransitions = new TsmTransition [ 1 ];
+      mTransitions = new TsmTransition [ mNrTransitions ];
       mTransitions [ 0 ] = new TsmTransition ( 16, "( CtlrClassFsm >> Starting ) => ( CtlrClassFsm >> Idle ) : rp_Driver->CbBegin" );
     }
 

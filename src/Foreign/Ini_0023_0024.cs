@@ -20,7 +20,7 @@ namespace Foreign {
       TsmParent = oParent;
 
       mNrTransitions = 1;
-      mTransitions = new TsmTransition [ 1 ];
+      mTransitions = new TsmTransition [ mNrTransitions ];
       // Index 27 must match the cases in ExecuteTransition here, in Idle and in Reg_0022_0023.
       mTransitions [ 0 ] = new TsmTransition ( 27, "( CtlrClassFsm >> InitialState ) => ( CtlrClassFsm >> Idle )" );
     }
@@ -86,7 +86,7 @@ namespace Foreign {
       TsmParent = oParent;
 
       mNrTransitions = 1;
-      mTransitions = new TsmTransition [ 1 ];
+      mTransitions = new TsmTransition [ mNrTransitions ];
       mTransitions [ 0 ] = new TsmTransition ( 28, "( CtlrClassFsm >> Idle ) => ( CtlrClassFsm >> Starting ) : pp_User->Start" );
     }
 
@@ -233,7 +233,7 @@ namespace Foreign {
       TsmParent = oParent;
 
       mNrTransitions = 1;
-      mTransitions = new TsmTransition [ 1 ];
+      mTransitions = new TsmTransition [ mNrTransitions ];
       mTransitions [ 0 ] = new TsmTransition ( 29, "( CtlrClassFsm >> Starting ) => ( CtlrClassFsm >> Idle ) : rp_Driver->CbBegin" );
     }
 
