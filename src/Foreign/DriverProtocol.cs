@@ -146,7 +146,7 @@ public override void ExecuteTrigger(TsmRTE.TsmHandler oHandler) {
   switch(PortId){
     // Port -1 carries internal transition indices as commands rather than port commands. Accepting
     // 91 here lets the runtime fire the Idle to Beginning transition without an external trigger.
-    case -1:{
+    case TsmRTE.TsmClass.NativePortId:{
         switch(Command){
           case 91:
                 return TsmRTE.TsmProspect.OK;
@@ -466,7 +466,7 @@ public override void ExecuteTrigger(TsmRTE.TsmHandler oHandler) {
   }
   public override TsmRTE.TsmProspect GetProspect(int PortId, int Command) {
   switch(PortId){
-    case -1:{
+    case TsmRTE.TsmClass.NativePortId:{
         switch(Command){
         case 102:
         case 103:
@@ -481,7 +481,7 @@ public override void ExecuteTrigger(TsmRTE.TsmHandler oHandler) {
 
 public override void ExecuteTrigger(TsmRTE.TsmHandler oHandler) {
   switch(oHandler.Trigger.PortId){
-    case -1:{
+    case TsmRTE.TsmClass.NativePortId:{
         switch(oHandler.Trigger.Command){
           case 102:{
               // The recorded text names the argument. Transition 102 answers with the field dPar
@@ -590,7 +590,7 @@ public override void ExecuteTrigger(TsmRTE.TsmHandler oHandler) {
   
   public override TsmRTE.TsmProspect GetProspect(int PortId, int Command) {
   switch(PortId){
-    case -1:{
+    case TsmRTE.TsmClass.NativePortId:{
         switch(Command){
           case 102:
           case 103:

@@ -63,7 +63,7 @@ public class Lea_0065_0067 : TsmLeaf
       int _CS_SWITCH_VAR_0 = PortId;
       switch( _CS_SWITCH_VAR_0)
       {
-        case -1 :
+        case TsmClass.NativePortId :
           {
             int _CS_SWITCH_VAR_1 = Command;
             switch( _CS_SWITCH_VAR_1)
@@ -83,7 +83,7 @@ public class Lea_0065_0067 : TsmLeaf
       int _CS_SWITCH_VAR_2 = oHandler.Trigger.PortId;
       switch( _CS_SWITCH_VAR_2)
       {
-        case -1 :
+        case TsmClass.NativePortId :
           {
             int _CS_SWITCH_VAR_3 = oHandler.Trigger.Command;
             switch( _CS_SWITCH_VAR_3)

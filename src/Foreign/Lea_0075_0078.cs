@@ -51,7 +51,7 @@ public class Lea_0075_0078 : TsmLeaf
       int _CS_SWITCH_VAR_15 = PortId;
       switch( _CS_SWITCH_VAR_15)
       {
-        case -1 :
+        case TsmClass.NativePortId :
           {
             int _CS_SWITCH_VAR_16 = Command;
             switch( _CS_SWITCH_VAR_16)
@@ -71,7 +71,7 @@ public class Lea_0075_0078 : TsmLeaf
       int _CS_SWITCH_VAR_17 = oHandler.Trigger.PortId;
       switch( _CS_SWITCH_VAR_17)
       {
-        case -1 :
+        case TsmClass.NativePortId :
           {
             int _CS_SWITCH_VAR_18 = oHandler.Trigger.Command;
             switch( _CS_SWITCH_VAR_18)

@@ -61,7 +61,7 @@ public class Lea_0086_0088 : TsmLeaf
       int _CS_SWITCH_VAR_22 = PortId;
       switch( _CS_SWITCH_VAR_22)
       {
-        case -1 :
+        case TsmClass.NativePortId :
           {
             int _CS_SWITCH_VAR_23 = Command;
             switch( _CS_SWITCH_VAR_23)
@@ -81,7 +81,7 @@ public class Lea_0086_0088 : TsmLeaf
       int _CS_SWITCH_VAR_24 = oHandler.Trigger.PortId;
       switch( _CS_SWITCH_VAR_24)
       {
-        case -1 :
+        case TsmClass.NativePortId :
           {
             int _CS_SWITCH_VAR_25 = oHandler.Trigger.Command;
             switch( _CS_SWITCH_VAR_25)

@@ -63,7 +63,7 @@ public class Reg_0064_0065 : TsmRegion
       int _CS_SWITCH_VAR_8 = PortId;
       switch( _CS_SWITCH_VAR_8)
       {
-        case -1 :
+        case TsmClass.NativePortId :
           {
             int _CS_SWITCH_VAR_9 = Command;
             switch( _CS_SWITCH_VAR_9)

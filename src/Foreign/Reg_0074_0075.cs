@@ -67,7 +67,7 @@ public class Reg_0074_0075 : TsmRegion
       int _CS_SWITCH_VAR_19 = PortId;
       switch( _CS_SWITCH_VAR_19)
       {
-        case -1 :
+        case TsmClass.NativePortId :
           {
             int _CS_SWITCH_VAR_20 = Command;
             switch( _CS_SWITCH_VAR_20)
