@@ -225,8 +225,8 @@ namespace TsmRTE {
 
     public virtual void Halt()
     {
-        // Thread.Abort is not supported on .NET Core; the Join then waits for the abort to finish.
-        mThread.Abort();
+      // Thread.Abort is not supported on .NET Core; the Join then waits for the abort to finish.
+      mThread.Abort();
       mThread.Join();
     }
 
